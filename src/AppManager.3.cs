@@ -21,7 +21,7 @@ public partial class AppManager : Form
             if (!RegWork.Exist(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", true)) {
                 // Stored as "0" until a profile has been looked up.
                 RegWork.Create(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", "0", true);
-                if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Internet.IsOK()) {
+                if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Helpers.Internet.IsOK()) {
                     using var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Valve\Steam\Users");
                     if (key != null) {
                         var a = "";
@@ -59,7 +59,7 @@ public partial class AppManager : Form
                 }
             }
             else {
-                if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Internet.IsOK()) {
+                if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Helpers.Internet.IsOK()) {
                     using var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Valve\Steam\Users");
                     if (key != null) {
                         var a = "";

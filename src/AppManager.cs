@@ -3,7 +3,6 @@ using AppManager.Helpers;
 using AppManager.Properties;
 using Microsoft.Win32;
 using SteamAPI.getGames;
-using SteamAPI.getInfo;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,6 +24,8 @@ namespace AppManager
 	{
 		private string curVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
 		private Color appColor = Color.Firebrick, currentColor = Color.Red, targetColor = Color.LightBlue;
+		private Color netColor = Color.White, settingsColor = Color.White, aboutSysColor = Color.White;
+		private bool firstLaunch;
 		public AppManager()
 		{
 			Directory.SetCurrentDirectory(AppContext.BaseDirectory);
@@ -141,8 +142,8 @@ namespace AppManager
 			textBox2.KeyDown += (s, e) => { if (e.KeyData == Keys.Return) { button3.PerformClick(); } };
 			textBox2.TextChanged += (s, e) =>
 			{
-				if (Regex.IsMatch(textBox1.Text, @"[^0-9-.]")) { textBox1.Text = textBox1.Text.Remove(textBox1.Text.Length - 1); }
-				textBox1.SelectionStart = textBox1.Text.Length;
+				if (Regex.IsMatch(textBox2.Text, @"[^0-9-.]")) { textBox2.Text = textBox2.Text.Remove(textBox2.Text.Length - 1); }
+				textBox2.SelectionStart = textBox2.Text.Length;
 			};
 			button3.Click += async (s, e) =>
 			{

@@ -100,7 +100,7 @@ namespace AppManager
         /// <param name="appman">If true - open AppManager Key, else - open key specified in path</param>
         /// <param name="path">Path to key(may not work)</param>
         /// <returns>true - exsits, false - does not exist</returns>
-        public static bool Exist(RegistryMode mode, string name, bool appman, string path = "")
+        public static bool Exist(RegistryMode mode, string name, bool appman = true, string path = "")
         {
             // Any exception, including access denied on the key, is reported as "does not exist"
             // after the notification is shown.

@@ -6,8 +6,8 @@ namespace AppManager.Helpers
     using System.Reflection;
     using System.Text;
     using System.Net.Http;
-    using static AppManager.Helpers.Internet;
-    using static AppManager.Helpers.Main;
+    using static global::AppManager.Helpers.Internet;
+    using static global::AppManager.Helpers.Main;
 
     internal class CheckUpdater
     {

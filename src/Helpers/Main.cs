@@ -9,7 +9,6 @@ namespace AppManager.Helpers
     using System.Drawing.Drawing2D;
     using System.IO;
     using System.Linq;
-    using System.Management.Automation;
     using System.Net;
     using System.Net.Http;
     using System.Runtime.InteropServices;
@@ -49,7 +48,7 @@ namespace AppManager.Helpers
         public static string pDiscord = "";
         public static string pDS4w = "";
         public static string userName = Environment.UserName;
-        public static List<(string, string)> profilesSteam = new List<(string, string)>();
+        public static List<(string personaname, string steamid)> profilesSteam = new List<(string personaname, string steamid)>();
         public static List<string> profilesSteamNames = new List<string>();
         public static List<string> profilesSteamIDs = new List<string>();
         public static string steamGames = "";
@@ -818,20 +817,28 @@ namespace AppManager.Helpers
         /// <returns>Ответ в JDON с сервера или NULL</returns>
         public static async Task<string?> GetDataHttp(string line)
         {
-            // Returns null for any non-success status. Network failures propagate as exceptions
-            // from GetAsync.
-            using (HttpClient webClient = new ())
+            // Returns null for any non-success status and for a network failure, so a start without
+            // the update server shows its notice instead of failing. Callers wait on .Result on the
+            // UI thread, so the awaits must not come back to it.
+            try
             {
-                HttpResponseMessage response = await webClient.GetAsync(line);
-
-                if (response.IsSuccessStatusCode)
+                using (HttpClient webClient = new ())
                 {
-                    var responseContent = await response.Content.ReadAsStringAsync();
+                    HttpResponseMessage response = await webClient.GetAsync(line).ConfigureAwait(false);
 
-                    return responseContent;
+                    if (response.IsSuccessStatusCode)
+                    {
+                        var responseContent = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        return responseContent;
+                    }
+                    else
+                        return null;
                 }
-                else
-                    return null;
+            }
+            catch (Exception)
+            {
+                return null;
             }
         }
 
