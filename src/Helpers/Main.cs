@@ -922,7 +922,7 @@ namespace AppManager.Helpers
                 }
                 else if (RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true) == "true")
                 {
-                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "Autorun", "false", true);
+                    RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", "false", true);
                     RegWork.Delete(RegWork.RegistryMode.CurrentUser, "AppManager", false, false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
                     new Notyfication().Loading("AppManager был убран из автозапуска", false);
