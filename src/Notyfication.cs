@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using AppManager.Helpers;
@@ -54,11 +56,12 @@ namespace AppManager
         /// <param name="ms">How long it stays</param>
         public void Loading(string text, bool isError, int ms = 3500)
         {
-            // Notices come from worker threads too; the window belongs to the UI thread.
-            Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-            if (owner != null && owner.InvokeRequired)
+            // A notice from a worker thread is made on the main window's thread; without the main
+            // window (the program is closing) it has nowhere to go.
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
             {
-                owner.BeginInvoke(new Action(() => Loading(text, isError, ms)));
+                Form owner = Application.OpenForms.OfType<AppManager>().FirstOrDefault(f => f.IsHandleCreated);
+                owner?.BeginInvoke(new Action(() => new Notyfication().Loading(text, isError, ms)));
                 return;
             }
             lbText.Text = text;
