@@ -61,7 +61,7 @@ namespace AppManager.Forms
                 foreach (ManagementObject mo in mos.Get())
                 {
                     // CurrentTemperature is in tenths of a kelvin, e.g. 3232 is 50 °C.
-                    lines.Add($"Датчик {lines.Count + 1}: {(uint)mo["CurrentTemperature"] / 10.0 - 273.15:0.0} °C");
+                    lines.Add($"Датчик {lines.Count + 1}: {(uint)mo["CurrentTemperature"] / 10.0 - 273.15:0} °C");
                 }
             }
             catch (Exception)

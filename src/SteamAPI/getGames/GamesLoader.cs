@@ -13,10 +13,19 @@ namespace SteamAPI.getGames
             using (WebClient wc = new WebClient())
             {
                 string json = wc.DownloadString($@"http://api.steampowered.com/IPlayerService/GetOwnedGames/v0001/?key=YOUR_STEAM_API_KEY&steamid={steamId}&format=json&include_appinfo=1");
-                JavaScriptSerializer serializer = new JavaScriptSerializer();
-                dynamic owned = serializer.DeserializeObject(json);
-                return serializer.ConvertToType<List<Game>>(owned["response"]["games"]);
+                return new JavaScriptSerializer().Deserialize<OwnedGames>(json).response.games;
             }
+        }
+
+        /// <summary>The answer's shape: {"response":{"game_count":N,"games":[...]}}</summary>
+        private class OwnedGames
+        {
+            public Response response { get; set; }
+        }
+
+        private class Response
+        {
+            public List<Game> games { get; set; }
         }
     }
 }
