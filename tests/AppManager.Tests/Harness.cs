@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using AppManager.Helpers;
 using Microsoft.Win32;
 using Xunit;
 
@@ -40,9 +41,27 @@ namespace AppManager.Tests
             return control;
         }
 
-        public static T Get<T>(Func<T> func) => (T)marshal.Invoke(func);
+        public static T Get<T>(Func<T> func) => (T)Unwrapped(func);
 
-        public static void Run(Action action) => marshal.Invoke(action);
+        public static void Run(Action action) => Unwrapped(action);
+
+        /// <summary>Invokes on the UI thread; an exception there comes out as it was thrown</summary>
+        private static object Unwrapped(Delegate method)
+        {
+            try
+            {
+                return marshal.Invoke(method);
+            }
+            catch (TargetInvocationException e)
+            {
+                Exception inner = e;
+                while (inner is TargetInvocationException && inner.InnerException != null)
+                {
+                    inner = inner.InnerException;
+                }
+                throw inner;
+            }
+        }
 
         public static void Post(Action action) => marshal.BeginInvoke(action);
 
@@ -91,6 +110,31 @@ namespace AppManager.Tests
             return Form;
         }
 
+        /// <summary>
+        /// Lets the tray loop end, then closes the windows. A loop that is still asleep when its
+        /// window closes fails on waking (the program has exited by then); one test process
+        /// opens many windows, so it waits for the loop first.
+        /// </summary>
+        protected static void CloseWindows()
+        {
+            Main.RAMThreadRunning = false;
+            Thread.Sleep(1300);
+            Ui.Run(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Notyfication)).ToList())
+                {
+                    form.Close();
+                }
+            });
+        }
+
+        /// <summary>Closes the program's windows and opens the main window again, as a restart does</summary>
+        protected AppManager Reopen()
+        {
+            CloseWindows();
+            return Open();
+        }
+
         /// <summary>A control or field of the main window</summary>
         protected T Get<T>(string name) => Get<T>(Form, name);
 
@@ -112,18 +156,11 @@ namespace AppManager.Tests
 
         protected static object Invoke(object owner, string name, params object[] args)
         {
-            try
-            {
-                return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
         /// <summary>A mouse click with that button, as the user gives it</summary>
-        protected static void Click(Control control, MouseButtons button)
+        protected static void Click(object control, MouseButtons button)
         {
             Ui.Run(() => Invoke(control, "OnMouseClick", new MouseEventArgs(button, 1, 5, 5, 0)));
         }
@@ -177,13 +214,7 @@ namespace AppManager.Tests
 
         public virtual void Dispose()
         {
-            Ui.Run(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Notyfication)).ToList())
-                {
-                    form.Close();
-                }
-            });
+            CloseWindows();
             foreach (Process process in launchers.SelectMany(Process.GetProcessesByName))
             {
                 process.Kill();

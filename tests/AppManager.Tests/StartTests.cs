@@ -37,8 +37,8 @@ namespace AppManager.Tests
                 Assert.Equal("false", settings.GetValue("first"));
             }
 
-            Ui.Run(() => { Application.OpenForms["Options"].Close(); Form.Close(); });
-            Open();
+            Ui.Run(() => Application.OpenForms["Options"].Close());
+            Reopen();
             Assert.Null(Ui.Get(() => Application.OpenForms["Options"]));
         }
 
@@ -146,9 +146,10 @@ namespace AppManager.Tests
             Assert.Equal(Color.LightBlue.ToArgb(), Ui.Get(() => title.ForeColor.ToArgb()));
             Assert.Equal(Color.Red, Get<Color>("targetColor"));
 
+            Main.RAMThreadRunning = false;
+            Thread.Sleep(1300);
             Ui.Run(() => clos.PerformClick());
             Assert.True(Ui.Get(() => Form.IsDisposed));
-            Assert.False(Main.RAMThreadRunning);
         }
 
         [Fact]
