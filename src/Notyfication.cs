@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using AppManager.Helpers;
@@ -56,12 +55,12 @@ namespace AppManager
         /// <param name="ms">How long it stays</param>
         public void Loading(string text, bool isError, int ms = 3500)
         {
-            // A notice from a worker thread is made on the main window's thread; without the main
-            // window (the program is closing) it has nowhere to go.
-            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            // A notice from another thread is made on the main window's thread, which runs the
+            // message loop; before the main window has a handle it is shown where it was raised.
+            Form owner = Application.OpenForms.OfType<AppManager>().FirstOrDefault(f => f.IsHandleCreated);
+            if (owner != null && owner.InvokeRequired)
             {
-                Form owner = Application.OpenForms.OfType<AppManager>().FirstOrDefault(f => f.IsHandleCreated);
-                owner?.BeginInvoke(new Action(() => new Notyfication().Loading(text, isError, ms)));
+                owner.BeginInvoke(new Action(() => new Notyfication().Loading(text, isError, ms)));
                 return;
             }
             lbText.Text = text;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using RoundBut;
 using Xunit;
@@ -41,8 +42,12 @@ namespace AppManager.Tests
             Assert.Equal("GMT +3:00", Ui.Get(() => Get<Label>("label12").Text));
             Ui.WaitFor(() => box.Enabled);
 
+            // The notice comes from the lookup's worker thread: it is shown on the main window's
+            // thread and closes after its time.
             Ui.Run(() => { box.Text = "1.2.3"; Get<Button>("button3").PerformClick(); });
             WaitForNotice("Неверный формат");
+            Assert.False(Ui.Get(() => Application.OpenForms.OfType<Notyfication>().Single(n => n.Controls[0].Text == "Неверный формат").InvokeRequired));
+            Ui.WaitFor(() => !Application.OpenForms.OfType<Notyfication>().Any(n => n.Controls[0].Text == "Неверный формат"));
 
             // An address that the lookup does not know: the server answers an error.
             Ui.WaitFor(() => box.Enabled);
