@@ -63,6 +63,7 @@ namespace AppManager.Forms
             RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "SensorsOpacity", 0.80, true, "");
             RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "limitRAMValue", 70, true, "");
             RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", "false", true, "");
+            RegWork.Delete(RegWork.RegistryMode.CurrentUser, "AppManager", false, false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "first", "false", true, "");
         }
 

@@ -125,10 +125,16 @@ namespace AppManager.Tests
                 settings.SetValue("first", "false");
                 settings.SetValue("backColor", "1,2,3");
                 settings.SetValue("SensorsOpacity", "0.3");
-                settings.SetValue("Autorun", "true");
+                settings.SetValue("Autorun", "false");
             }
             ShowSettings();
             Assert.Null(Ui.Get(() => Application.OpenForms["Options"]));
+            CheckBox autorun = Get<CheckBox>("chk_Autorun");
+            const string run = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
+            Registry.CurrentUser.CreateSubKey(run).Dispose();
+            // Autorun ticked before the reset, as a user does it.
+            Ui.Run(() => Invoke(autorun, "OnClick", EventArgs.Empty));
+            WaitForNotice("AppManager был добавлен в автозапуск");
 
             Ui.Run(() => Get<Button>("btnReset").PerformClick());
             Ui.WaitFor(() => Application.OpenForms["Options"] != null);
@@ -138,6 +144,10 @@ namespace AppManager.Tests
                 Assert.Equal(0.8, Convert.ToDouble(settings.GetValue("SensorsOpacity")));
                 Assert.Equal("false", settings.GetValue("Autorun"));
                 Assert.Equal("false", settings.GetValue("first"));
+            }
+            using (var key = Registry.CurrentUser.OpenSubKey(run))
+            {
+                Assert.Null(key.GetValue("AppManager"));
             }
         }
     }
