@@ -10,15 +10,16 @@ public partial class AppManager : Form
 {
     /// <summary>
     /// Rebuilds the Steam profile list from the registry subkeys and fills comboBox1. On the first
-    /// run it also creates CurrentSteamProfile, set to the first profile found. Any exception ends
-    /// the method without a message.
+    /// run, and on later runs until a profile has been stored, it also sets CurrentSteamProfile to
+    /// the first profile found. A profile whose request gets no answer is skipped. Any exception
+    /// ends the method without a message.
     /// </summary>
-    private async void CheckSteamUsers()
+    private void CheckSteamUsers()
     {
         try {
             // Cleared first so that repeated calls do not append the same profiles again.
             Helpers.Main.profilesSteam.Clear();
-            if (!RegWork.Exist(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", true)) {
+            if (!RegWork.Exist(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", true) || (string)RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", true) == "0") {
                 // Stored as "0" until a profile has been looked up.
                 RegWork.Create(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", "0", true);
                 if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Helpers.Internet.IsOK()) {
@@ -33,8 +34,8 @@ public partial class AppManager : Form
                             // 0x110000100000001.
                             long b = Convert.ToInt64(a) + 0x110000100000000;
                             string ds = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", b));
-                            while (ds == null)
-                                await Task.Delay(100);
+                            if (ds == null)
+                                continue;
                             var c = new JavaScriptSerializer().Deserialize<dynamic>(ds);
                             // Only the first player in the response is used.
                             Helpers.Main.profilesSteam.Add((c["response"]["players"][0]["personaname"], c["response"]["players"][0]["steamid"]));
@@ -68,8 +69,8 @@ public partial class AppManager : Form
                             a = arrayProfiles[i];
                             long b = Convert.ToInt64(a) + 0x110000100000000;
                             string ds = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", b));
-                            while (ds == null)
-                                await Task.Delay(100);
+                            if (ds == null)
+                                continue;
                             var c = new JavaScriptSerializer().Deserialize<dynamic>(ds);
                             Helpers.Main.profilesSteam.Add((c["response"]["players"][0]["personaname"], c["response"]["players"][0]["steamid"]));
                         }

@@ -63,7 +63,7 @@ namespace AppManager
 			// WM_NCLBUTTONDOWN (0xA1) with HTCAPTION (2) is sent, so Windows treats the press as a
 			// press on the title bar.
 			controlsForMove.ForEach(x => { x.MouseDown += (s, a) => { x.Capture = false; this.Capture = false; Message msg = Message.Create(Handle, 0xA1, new IntPtr(2), IntPtr.Zero); DefWndProc(ref msg); }; });
-			Paint += (s, e) => { Pen pen = new Pen(Color.Red); e.Graphics.DrawLine(pen, 145, 40, 145, 252); };
+			Paint += (s, e) => { using Pen pen = new Pen(Color.Red); e.Graphics.DrawLine(pen, 145, 40, 145, 252); };
 			notifyIcon1.Visible = true;
 			timerFade.Start();
 			// The registry command has the form "\"<path>\" --single-argument %1". The suffix is
@@ -360,7 +360,8 @@ namespace AppManager
 					await Task.Run(() =>
 					{
 						// System info is gathered only once. Later visits reuse the filled labels,
-						// because the text is appended with += and would otherwise repeat.
+						// because the text is appended with += and would otherwise repeat. This runs on
+						// a pool thread, so the labels are written through Invoke.
 						if (lbOS.Text == "" || lbOS == null)
 						{
 							string x64 = "";
@@ -371,25 +372,25 @@ namespace AppManager
 								{
 									x64 = "x64";
 								}
-								lbOS.Text += (string)mo1["Caption"] + " " + x64 + " ( build " + (string)mo1["BuildNumber"] + " )";
+								Invoke(new Action(() => lbOS.Text += (string)mo1["Caption"] + " " + x64 + " ( build " + (string)mo1["BuildNumber"] + " )"));
 							}
 							ManagementObjectSearcher mos2 = new ManagementObjectSearcher(@"root\cimv2", "SELECT * FROM Win32_BaseBoard");
 							foreach (ManagementObject mo2 in mos2.Get())
 							{
-								lbBB.Text += (string)mo2["Manufacturer"] + " " + (string)mo2["Product"];
+								Invoke(new Action(() => lbBB.Text += (string)mo2["Manufacturer"] + " " + (string)mo2["Product"]));
 							}
 							ManagementObjectSearcher mos3 = new ManagementObjectSearcher(@"root\cimv2", "SELECT * FROM Win32_Processor");
 							foreach (ManagementObject mo3 in mos3.Get())
 							{
-								lbP.Text += (string)mo3["Name"] + "\n" + (uint)mo3["NumberOfCores"] + " ядер " + (uint)mo3["NumberOfLogicalProcessors"] + " потоков";
+								Invoke(new Action(() => lbP.Text += (string)mo3["Name"] + "\n" + (uint)mo3["NumberOfCores"] + " ядер " + (uint)mo3["NumberOfLogicalProcessors"] + " потоков"));
 							}
 							ManagementObjectSearcher mos4 = new ManagementObjectSearcher(@"root\cimv2", "select * from win32_videocontroller");
 							foreach (ManagementObject mo4 in mos4.Get())
 							{
 								// AdapterRAM is in bytes. Dividing by 1024 twice gives MB, for
 								// example 4294959104 bytes gives 4095 MB.
-								lbV.Text += $"{(string)mo4["Name"]}, {(uint)mo4["AdapterRAM"] / 1024 / 1024} MB"
-									+ $" ({(uint)mo4["AdapterRAM"] / 1024 / 1024 / 1000} GB){Environment.NewLine}";
+								Invoke(new Action(() => lbV.Text += $"{(string)mo4["Name"]}, {(uint)mo4["AdapterRAM"] / 1024 / 1024} MB"
+									+ $" ({(uint)mo4["AdapterRAM"] / 1024 / 1024 / 1000} GB){Environment.NewLine}"));
 							}
 							string memoryType = "";
 							ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\CimV2", @"SELECT * FROM Win32_PhysicalMemory");
@@ -414,14 +415,14 @@ namespace AppManager
 								// Integer division truncates, and +1 rounds up the part of memory
 								// reserved by hardware. For example, 17,079,660,544 bytes / 1024³
 								// = 15, shown as 16 GB.
-								lbR.Text += $"{memoryType} {(ulong)mo5["TotalPhysicalMemory"] / 1024 / 1024 / 1024 + 1} GB";
+								Invoke(new Action(() => lbR.Text += $"{memoryType} {(ulong)mo5["TotalPhysicalMemory"] / 1024 / 1024 / 1024 + 1} GB"));
 							}
 							ManagementObjectSearcher mos6 = new ManagementObjectSearcher(@"root\CimV2", "SELECT * FROM Win32_DiskDrive");
 							foreach (ManagementObject mo6 in mos6.Get())
 							{
 								// Size is in bytes and is truncated to whole GB. For example,
-								// 500,105,249,280 bytes becomes 465 GB.
-								lbHS.Text += $"{(ulong)mo6["Size"] / 1024 / 1024 / 1024} GB [{(string)mo6["Model"]}]" + Environment.NewLine;
+								// 500,105,249,280 bytes becomes 465 GB. A drive with no media has no size: 0 GB.
+								Invoke(new Action(() => lbHS.Text += $"{(ulong)(mo6["Size"] ?? 0UL) / 1024 / 1024 / 1024} GB [{(string)mo6["Model"]}]" + Environment.NewLine));
 							}
 						}
 					});

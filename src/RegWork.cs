@@ -330,33 +330,33 @@ namespace AppManager
                 switch (mode)
                 {
                     case RegistryMode.ClassesRoot:
-                        // The second argument requests write access. Without it, SetValue on the
-                        // returned key throws.
-                        using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(path, true))
+                        // The key is opened for writing, and created first when it is missing (a
+                        // first run, or a key that its program has not written yet).
+                        using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(path, true))
                         {
                             key.SetValue($"{name}", value);
                         }
                         break;
                     case RegistryMode.CurrentUser:
-                        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
+                        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path, true))
                         {
                             key.SetValue($"{name}", value);
                         }
                         break;
                     case RegistryMode.LocalMachine:
-                        using (RegistryKey key = Registry.LocalMachine.OpenSubKey(path, true))
+                        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path, true))
                         {
                             key.SetValue($"{name}", value);
                         }
                         break;
                     case RegistryMode.Users:
-                        using (RegistryKey key = Registry.Users.OpenSubKey(path, true))
+                        using (RegistryKey key = Registry.Users.CreateSubKey(path, true))
                         {
                             key.SetValue($"{name}", value);
                         }
                         break;
                     case RegistryMode.CurrentConfig:
-                        using (RegistryKey key = Registry.CurrentConfig.OpenSubKey(path, true))
+                        using (RegistryKey key = Registry.CurrentConfig.CreateSubKey(path, true))
                         {
                             key.SetValue($"{name}", value);
                         }

@@ -2,7 +2,8 @@
 // referenced instead of the framework's assembly when the build does not run on Windows.
 // It answers "SELECT * FROM <class>" from the repository file that the WMI_REPOSITORY variable
 // names: one "[<class>]" line per instance, followed by lines "<type> <property> = <value>",
-// where type is string, uint, ushort or ulong. The scope is not checked. Invoking Uninstall on a
+// where type is string, uint, ushort or ulong and the value null stands for WMI's NULL (a drive
+// with no media has no Size). The scope is not checked. Invoking Uninstall on a
 // Win32_Product removes that instance from the file.
 namespace System.Management
 {
@@ -117,6 +118,10 @@ namespace System.Management
 
         private static object Parse(string type, string value)
         {
+            if (value == "null")
+            {
+                return null;
+            }
             switch (type)
             {
                 case "string": return value;

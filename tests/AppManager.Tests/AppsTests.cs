@@ -154,7 +154,8 @@ namespace AppManager.Tests
         [Fact]
         public void BrowserButton_OpensClosesAndShowsItsKey()
         {
-            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Applets\Regedit").Dispose();
+            // Regedit has never run: its key is not there yet.
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Applets\Regedit", false);
             Open();
             PictureBox browser = Get<PictureBox>("ExitBrowser");
 

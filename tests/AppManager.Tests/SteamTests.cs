@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -54,6 +56,55 @@ namespace AppManager.Tests
             using (var settings = Settings())
             {
                 Assert.Equal("76561197960287931", settings.GetValue("CurrentSteamProfile"));
+            }
+        }
+
+        /// <summary>Sends the request for one account to a closed port, as a failed request</summary>
+        private class FailingFor : IWebProxy
+        {
+            private readonly IWebProxy web = WebRequest.DefaultWebProxy;
+            private readonly string steamid;
+
+            public FailingFor(string steamid)
+            {
+                this.steamid = steamid;
+            }
+
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri uri) => uri.Query.Contains(steamid) ? new Uri("http://127.0.0.1:9") : web.GetProxy(uri);
+
+            public bool IsBypassed(Uri uri) => web.IsBypassed(uri);
+        }
+
+        [Fact]
+        public void Profiles_ComeAfterAnOfflineStartAndAFailedRequest()
+        {
+            WebData(data => data["online"] = new string[0]);
+            Open();
+            Assert.Equal(0, Ui.Get(() => Get<ComboBox>("comboBox1").Items.Count));
+
+            WebData(data => data["online"] = new[] { "www.google.com" });
+            IWebProxy web = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new FailingFor("76561197960287930");
+            try
+            {
+                // The start after the offline one looks the profiles up; the next one refreshes them.
+                for (int start = 0; start < 2; start++)
+                {
+                    Reopen();
+                    ComboBox profiles = Get<ComboBox>("comboBox1");
+                    Ui.WaitFor(() => profiles.Items.Count == 1, 30000);
+                    Assert.Equal("Player Two", Ui.Get(() => profiles.Text));
+                    using (var settings = Settings())
+                    {
+                        Assert.Equal("76561197960287931", settings.GetValue("CurrentSteamProfile"));
+                    }
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = web;
             }
         }
 

@@ -20,6 +20,8 @@ namespace AppManager.Tests
         [Fact]
         public void AboutSystem_ShowsTheMachineOnce()
         {
+            // A card reader without a card.
+            File.AppendAllText(WmiPath, "\n[Win32_DiskDrive]\nstring Model = Generic Card Reader\nulong Size = null\n");
             Open();
             ShowAboutSystem();
 
@@ -30,7 +32,7 @@ namespace AppManager.Tests
                 "AMD Ryzen 5 3600 6-Core Processor\n6 ядер 12 потоков",
                 "NVIDIA GeForce GTX 1650, 4095 MB (4 GB)" + Environment.NewLine,
                 "DIMM 16 GB",
-                "465 GB [Samsung SSD 860 EVO 500GB]" + Environment.NewLine
+                "465 GB [Samsung SSD 860 EVO 500GB]" + Environment.NewLine + "0 GB [Generic Card Reader]" + Environment.NewLine
             };
             string[] labels = { "lbOS", "lbBB", "lbP", "lbV", "lbR", "lbHS" };
             Assert.Equal(expected, Ui.Get(() => labels.Select(l => Get<Label>(l).Text).ToArray()));
