@@ -131,7 +131,8 @@ namespace AppManager.Helpers
 
             if (newVersionInt != 0)
             {
-                if (newVersionInt > curVersionInt)
+                // Compared part by part: 1.1 is newer than 1.0.0, though "11" is less than "100".
+                if (Version.TryParse(readVersion, out Version newVersion) && newVersion > new Version(curVersion))
                 {
                     return true;
                 }

@@ -140,8 +140,8 @@ namespace AppManager.Helpers
         /// <param name="y">Координата y</param>
         public static void DrawRect(Control pictureBox, Color color, int x = 1, int y = 1)
         {
-            Pen pen = new Pen(color);
-            Graphics g = pictureBox.CreateGraphics();
+            using Pen pen = new Pen(color);
+            using Graphics g = pictureBox.CreateGraphics();
             g.DrawRectangle(pen, x, y, pictureBox.Width - 1, pictureBox.Height - 1);
         }
 
@@ -154,8 +154,8 @@ namespace AppManager.Helpers
         /// <param name="y2">Высчитанная автоматически координата y</param>
         public static void DrawLine(Control c, Color color, int x1, int y1, int x2, int y2)
         {
-            Pen pen = new Pen(color);
-            Graphics g = c.CreateGraphics();
+            using Pen pen = new Pen(color);
+            using Graphics g = c.CreateGraphics();
             g.DrawLine(pen, x1, y1, x2, y2);
         }
 
@@ -223,7 +223,7 @@ namespace AppManager.Helpers
             for (int i = 0; i < index; i++)
                 charNew[i] = charOld[i];
 
-            for (int i = index; i < charOld.Length; i++)
+            for (int i = index + 1; i < charOld.Length; i++)
                 charNew[i - 1] = charOld[i];
 
             // at the end we must copy everything back to charOld
@@ -557,6 +557,8 @@ namespace AppManager.Helpers
                 }
             }
 
+            // One ToolTip serves every button of the list.
+            ToolTip tt = new ToolTip();
             foreach (Button button in buttons)
             {
                 button.Click += (s, e) =>
@@ -567,9 +569,6 @@ namespace AppManager.Helpers
                 };
                 button.MouseEnter += (s, e) =>
                 {
-                    // A new ToolTip is created on each hover and none are disposed here.
-                    ToolTip tt = new ToolTip();
-
                     tt.AutoPopDelay = 8000;
                     tt.InitialDelay = 500;
                     tt.ReshowDelay = 100;

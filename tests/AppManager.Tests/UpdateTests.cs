@@ -49,8 +49,13 @@ namespace AppManager.Tests
         }
 
         [Fact]
-        public void SameVersion_OrNoServer_OffersNothing()
+        public void OnlyANewerVersion_IsOffered()
         {
+            // Fewer digits than 1.0.0, and still newer.
+            Start("1.1");
+            WaitForNotice(Offer.Replace("1.0.1", "1.1"));
+            CloseWindows();
+
             Start("1.0.0");
             Assert.DoesNotContain(Notices(), n => n == Offer || n == NoServer);
             CloseWindows();
