@@ -25,25 +25,25 @@ public partial class AppManager : Form
                 if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Helpers.Internet.IsOK()) {
                     using var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Valve\Steam\Users");
                     if (key != null) {
-                        var a = "";
+                        var accountId = "";
                         var arrayProfiles = key.GetSubKeyNames();
                         for (int i = 0; i < arrayProfiles.Length; ++i) {
-                            a = arrayProfiles[i];
+                            accountId = arrayProfiles[i];
                             // Each subkey name must parse as Int64. A name that does not parse
                             // throws and ends the whole method. Example: subkey "1" gives
-                            // 0x110000100000001.
-                            long b = Convert.ToInt64(a) + 0x110000100000000;
-                            string ds = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", b));
-                            if (ds == null)
+                            // 76561197960265729.
+                            long steamId64 = Convert.ToInt64(accountId) + Helpers.Main.defaultSteamID64;
+                            string summaryJson = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", steamId64));
+                            if (summaryJson == null)
                                 continue;
-                            var c = new JavaScriptSerializer().Deserialize<dynamic>(ds);
+                            var summary = new JavaScriptSerializer().Deserialize<dynamic>(summaryJson);
                             // Only the first player in the response is used.
-                            Helpers.Main.profilesSteam.Add((c["response"]["players"][0]["personaname"], c["response"]["players"][0]["steamid"]));
+                            Helpers.Main.profilesSteam.Add((summary["response"]["players"][0]["personaname"], summary["response"]["players"][0]["steamid"]));
                         }
                         // The first profile in subkey order becomes the stored choice. An empty
                         // profile list throws here.
                         RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", Helpers.Main.profilesSteam[0].steamid, true);
-                        a = null;
+                        accountId = null;
                         arrayProfiles = null;
                         // Keeps one entry per persona name, the first one seen.
                         Helpers.Main.profilesSteam = Helpers.Main.profilesSteam.GroupBy(x => x.personaname).Select(x => x.First()).ToList();
@@ -63,18 +63,18 @@ public partial class AppManager : Form
                 if (Helpers.Main.ExistApps(Helpers.Main.pSteam) && Helpers.Internet.IsOK()) {
                     using var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Valve\Steam\Users");
                     if (key != null) {
-                        var a = "";
+                        var accountId = "";
                         var arrayProfiles = key.GetSubKeyNames();
                         for (int i = 0; i < arrayProfiles.Length; ++i) {
-                            a = arrayProfiles[i];
-                            long b = Convert.ToInt64(a) + 0x110000100000000;
-                            string ds = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", b));
-                            if (ds == null)
+                            accountId = arrayProfiles[i];
+                            long steamId64 = Convert.ToInt64(accountId) + Helpers.Main.defaultSteamID64;
+                            string summaryJson = Helpers.Main.GetData(string.Format("http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={0}", steamId64));
+                            if (summaryJson == null)
                                 continue;
-                            var c = new JavaScriptSerializer().Deserialize<dynamic>(ds);
-                            Helpers.Main.profilesSteam.Add((c["response"]["players"][0]["personaname"], c["response"]["players"][0]["steamid"]));
+                            var summary = new JavaScriptSerializer().Deserialize<dynamic>(summaryJson);
+                            Helpers.Main.profilesSteam.Add((summary["response"]["players"][0]["personaname"], summary["response"]["players"][0]["steamid"]));
                         }
-                        a = null;
+                        accountId = null;
                         arrayProfiles = null;
                         Helpers.Main.profilesSteam = Helpers.Main.profilesSteam.GroupBy(x => x.personaname).Select(x => x.First()).ToList();
                     }

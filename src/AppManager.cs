@@ -90,7 +90,7 @@ namespace AppManager
 			{
 				RegWork.Create(RegWork.RegistryMode.CurrentUser, "Autorun", "false", true, "");
 			}
-			chk_Autorun.Checked = (RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true, "") == "true") ? true : false;
+			chk_Autorun.Checked = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true, "") == "true";
 			chk_Autorun.Click += (s, e) => { Main.CheckAutorun(chk_Autorun); };
 			roundedButton1.Click += (s, e) => //apps
 			{
@@ -246,13 +246,13 @@ namespace AppManager
 					{
 						// Colours are stored as "R,G,B", for example "255,165,0". Convert.ToByte
 						// throws on any part above 255 or below 0.
-						string[] temp = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "textColor", true, "").Split(',');
-						pbText.BackColor = Color.FromArgb(Convert.ToByte(temp[0]), Convert.ToByte(temp[1]), Convert.ToByte(temp[2]));
+						string[] rgb = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "textColor", true, "").Split(',');
+						pbText.BackColor = Color.FromArgb(Convert.ToByte(rgb[0]), Convert.ToByte(rgb[1]), Convert.ToByte(rgb[2]));
 					}
 					if (RegWork.Exist(RegWork.RegistryMode.CurrentUser, "backColor"))
 					{
-						string[] temp = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "backColor", true, "").Split(',');
-						pbBack.BackColor = Color.FromArgb(Convert.ToByte(temp[0]), Convert.ToByte(temp[1]), Convert.ToByte(temp[2]));
+						string[] rgb = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "backColor", true, "").Split(',');
+						pbBack.BackColor = Color.FromArgb(Convert.ToByte(rgb[0]), Convert.ToByte(rgb[1]), Convert.ToByte(rgb[2]));
 					}
 
 					ShowPanel(panelSettings);
@@ -434,13 +434,13 @@ namespace AppManager
 			button2.Click += (s, e) => //sensors
 			{
 				// Acts as a toggle. SingleOrDefault assumes at most one Sensors window is open.
-				var isOpen = Application.OpenForms.OfType<Sensors>().SingleOrDefault();
-				if (isOpen == null)
+				var sensors = Application.OpenForms.OfType<Sensors>().SingleOrDefault();
+				if (sensors == null)
 				{
-					isOpen = new Sensors();
-					isOpen.Show();
+					sensors = new Sensors();
+					sensors.Show();
 				}
-				else { isOpen.Close(); }
+				else { sensors.Close(); }
 			};
 			turnInet.Click += (s, e) =>
 			{
@@ -642,10 +642,10 @@ namespace AppManager
 
 				if (RegWork.Exist(RegWork.RegistryMode.CurrentUser, "textColor"))
 				{
-					string[] temp = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "textColor", true, "").Split(',');
-					Main.REDtemperatureText = Convert.ToByte(temp[0]);
-					Main.GREENtemperatureText = Convert.ToByte(temp[1]);
-					Main.BLUEtemperatureText = Convert.ToByte(temp[2]);
+					string[] rgb = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "textColor", true, "").Split(',');
+					Main.REDtemperatureText = Convert.ToByte(rgb[0]);
+					Main.GREENtemperatureText = Convert.ToByte(rgb[1]);
+					Main.BLUEtemperatureText = Convert.ToByte(rgb[2]);
 				}
 				else
 				{
@@ -659,30 +659,29 @@ namespace AppManager
 
 				if (RegWork.Exist(RegWork.RegistryMode.CurrentUser, "backColor"))
 				{
-					string[] temp = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "backColor", true, "").Split(',');
-					Main.REDtemperatureBack = Convert.ToByte(temp[0]);
-					Main.GREENtemperatureBack = Convert.ToByte(temp[1]);
-					Main.BLUEtemperatureBack = Convert.ToByte(temp[2]);
+					string[] rgb = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "backColor", true, "").Split(',');
+					Main.REDtemperatureBack = Convert.ToByte(rgb[0]);
+					Main.GREENtemperatureBack = Convert.ToByte(rgb[1]);
+					Main.BLUEtemperatureBack = Convert.ToByte(rgb[2]);
 				}
 				else
 				{
 					RegWork.Create(RegWork.RegistryMode.CurrentUser, "backColor", "0,0,0", true, "");
-					Main.REDtemperatureBack = Convert.ToByte(0);
-					Main.GREENtemperatureBack = Convert.ToByte(0);
-					Main.BLUEtemperatureBack = Convert.ToByte(0);
+					Main.REDtemperatureBack = 0;
+					Main.GREENtemperatureBack = 0;
+					Main.BLUEtemperatureBack = 0;
 				}
 
 				if (RegWork.Exist(RegWork.RegistryMode.CurrentUser, "SensorsOpacity"))
 				{
-					string _Opacity = RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "SensorsOpacity", true, "");
-					Main.SensorsOpacity = Convert.ToDouble(_Opacity);
+					Main.SensorsOpacity = Convert.ToDouble(RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "SensorsOpacity", true, ""));
 				}
 				else
 				{
 					// The default overlay opacity is 0.8. The stored text is parsed with the
 					// current culture's decimal separator.
 					RegWork.Create(RegWork.RegistryMode.CurrentUser, "SensorsOpacity", 0.80, true, "");
-					Main.SensorsOpacity = Convert.ToDouble(0.8);
+					Main.SensorsOpacity = 0.8;
 				}
 				CheckSteamUsers();
 				#endregion
@@ -926,29 +925,29 @@ namespace AppManager
 						// the installed DS4Windows file version before the profiles are written.
 						byte[] DS4WDefaultProfile = Encoding.Default.GetBytes(Resources.Default);
 						byte[] DS4WX360Profile = Encoding.Default.GetBytes(Resources.xbox);
-						string temp1 = "";
-						string temp2 = "";
+						string defaultProfileText = "";
+						string xboxProfileText = "";
 						try
 						{
 							string appVersion = FileVersionInfo.GetVersionInfo(Main.pDS4w).FileVersion;
-							temp1 = Encoding.Default.GetString(DS4WDefaultProfile);
-							temp2 = Encoding.Default.GetString(DS4WX360Profile);
-							string temp = Regex.Match(temp1, "app_version=\"(.*?)\"").Groups[1].Value;
-							if (appVersion != temp)
+							defaultProfileText = Encoding.Default.GetString(DS4WDefaultProfile);
+							xboxProfileText = Encoding.Default.GetString(DS4WX360Profile);
+							string profileVersion = Regex.Match(defaultProfileText, "app_version=\"(.*?)\"").Groups[1].Value;
+							if (appVersion != profileVersion)
 							{
-								DS4WDefaultProfile = Encoding.Default.GetBytes(temp1.Replace(temp, appVersion));
-								DS4WX360Profile = Encoding.Default.GetBytes(temp2.Replace(temp, appVersion));
+								DS4WDefaultProfile = Encoding.Default.GetBytes(defaultProfileText.Replace(profileVersion, appVersion));
+								DS4WX360Profile = Encoding.Default.GetBytes(xboxProfileText.Replace(profileVersion, appVersion));
 							}
 							// Removing 14 characters leaves the folder path with its trailing
 							// backslash. The Profiles folder must already exist, or File.Create
 							// throws and the catch reports it.
 							using (FileStream fstream = File.Create($@"{Main.pDS4w.Remove(Main.pDS4w.Length - 14)}\Profiles\Default.xml"))
 							{
-								fstream.Write(DS4WDefaultProfile, 0, Convert.ToInt32(DS4WDefaultProfile.Length));
+								fstream.Write(DS4WDefaultProfile, 0, DS4WDefaultProfile.Length);
 							};
 							using (FileStream fstream = File.Create($@"{Main.pDS4w.Remove(Main.pDS4w.Length - 14)}\Profiles\xbox.xml"))
 							{
-								fstream.Write(DS4WX360Profile, 0, Convert.ToInt32(DS4WX360Profile.Length));
+								fstream.Write(DS4WX360Profile, 0, DS4WX360Profile.Length);
 							};
 							new Notyfication().Loading("Профили для DS4Windows\nбыли загружены", false, 3500);
 						}
@@ -997,8 +996,8 @@ namespace AppManager
 				{
 					if (Main.ExistApps(Main.pSteam))
 					{
-						string temp = "";
-						int temp1 = 0;
+						string appName = "";
+						int installed = 0;
 						bool isError = false;
 						Main.UserApps.Clear();
 						// The chosen profile ID is stored as text. An empty or missing value makes
@@ -1014,25 +1013,25 @@ namespace AppManager
 							{
 								if (Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}")?.GetValue("Name")?.ToString() != null)
 								{
-									temp = Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Name").ToString();
+									appName = Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Name").ToString();
 								}
 								else
 								{
-									temp = "UNKNOWN";
+									appName = "UNKNOWN";
 								}
 								// Installed is read as 0 or 1. A missing value counts as not
 								// installed.
 								if (Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}")?.GetValue("Installed") != null)
 								{
-									temp1 = Convert.ToInt32(Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Installed"));
+									installed = Convert.ToInt32(Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Installed"));
 								}
 								else
 								{
-									temp1 = 0;
+									installed = 0;
 								}
-								Main.installedSteamApps.Add(new(subKey, temp, temp1, 0, ""));
+								Main.installedSteamApps.Add(new(subKey, appName, installed, 0, ""));
 							}
-							temp = "";
+							appName = "";
 						}
 						else
 						{
@@ -1041,23 +1040,23 @@ namespace AppManager
 							{
 								if (Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}")?.GetValue("Name")?.ToString() != null)
 								{
-									temp = Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Name").ToString();
+									appName = Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Name").ToString();
 								}
 								else
 								{
-									temp = "UNKNOWN";
+									appName = "UNKNOWN";
 								}
 								if (Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}")?.GetValue("Installed") != null)
 								{
-									temp1 = Convert.ToInt32(Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Installed"));
+									installed = Convert.ToInt32(Registry.CurrentUser.OpenSubKey($@"Software\Valve\Steam\Apps\{subKey}").GetValue("Installed"));
 								}
 								else
 								{
-									temp1 = 0;
+									installed = 0;
 								}
-								Main.installedSteamApps.Add(new(subKey, temp, temp1, 0, ""));
+								Main.installedSteamApps.Add(new(subKey, appName, installed, 0, ""));
 							}
-							temp = "";
+							appName = "";
 						}
 						if (Internet.IsOK())
 						{
@@ -1066,8 +1065,7 @@ namespace AppManager
 								Main.userlibGames = "";
 								using (WebClient wc = new WebClient())
 								{
-									var json2 = await wc.DownloadStringTaskAsync($@"http://api.steampowered.com/IPlayerService/GetOwnedGames/v0001/?key=YOUR_STEAM_API_KEY&steamid={Main.UserSteam64ID}&format=json&include_appinfo=1");
-									Main.userlibGames = json2;
+									Main.userlibGames = await wc.DownloadStringTaskAsync($@"http://api.steampowered.com/IPlayerService/GetOwnedGames/v0001/?key=YOUR_STEAM_API_KEY&steamid={Main.UserSteam64ID}&format=json&include_appinfo=1");
 								}
 								while (Main.userlibGames == "")
 								{
@@ -1130,50 +1128,50 @@ namespace AppManager
 									}
 									// Re-reads the name's system-codepage bytes as UTF-8, so UTF-8
 									// text that was decoded in the wrong codepage shows correctly.
-									byte[] outp = Encoding.Default.GetBytes(Main.UserApps[i].Item2);
-									Main.UserApps[i] = new(Main.UserApps[i].Item1, Encoding.UTF8.GetString(outp), Main.UserApps[i].Item3, Main.UserApps[i].Item4, Main.UserApps[i].Item5);
+									byte[] nameBytes = Encoding.Default.GetBytes(Main.UserApps[i].Item2);
+									Main.UserApps[i] = new(Main.UserApps[i].Item1, Encoding.UTF8.GetString(nameBytes), Main.UserApps[i].Item3, Main.UserApps[i].Item4, Main.UserApps[i].Item5);
 								}
 								Main.installedSteamApps = Main.GetMissingElements(Main.installedSteamApps, Main.UserApps);
 								var list = new List<(string, string, int, int, string)>();
-								var withInstalled_2 = new List<(string, string, int, int, string)>();
-								var withInstalled_3 = new List<(string, string, int, int, string)>();
+								var installedGames = new List<(string, string, int, int, string)>();
+								var notInstalledGames = new List<(string, string, int, int, string)>();
 								for (int i = 0; i < Main.installedSteamApps.Count; i++)
 								{
 									list.Add(Main.installedSteamApps[i]);
-									withInstalled_2.Add(Main.installedSteamApps[i]);
-									withInstalled_3.Add(Main.installedSteamApps[i]);
+									installedGames.Add(Main.installedSteamApps[i]);
+									notInstalledGames.Add(Main.installedSteamApps[i]);
 								}
 								// The final order is installed games (Item3 == 1) sorted by name,
 								// followed by not-installed games sorted by name.
-								withInstalled_2.Sort((x, y) => x.Item2.CompareTo(y.Item2));
-								for (int i = 0; i < withInstalled_2.Count; i++)
+								installedGames.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+								for (int i = 0; i < installedGames.Count; i++)
 								{
-									if (withInstalled_2[i].Item3 == 0)
+									if (installedGames[i].Item3 == 0)
 									{
-										withInstalled_2.Remove(withInstalled_2[i]);
+										installedGames.Remove(installedGames[i]);
 										i--;
 									}
 								}
-								for (int i = 0; i < withInstalled_3.Count; i++)
+								for (int i = 0; i < notInstalledGames.Count; i++)
 								{
-									if (withInstalled_3[i].Item3 == 1)
+									if (notInstalledGames[i].Item3 == 1)
 									{
-										withInstalled_3.Remove(withInstalled_3[i]);
+										notInstalledGames.Remove(notInstalledGames[i]);
 										i--;
 									}
 								}
-								withInstalled_3.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+								notInstalledGames.Sort((x, y) => x.Item2.CompareTo(y.Item2));
 								list.Clear();
-								foreach (var item in withInstalled_2)
+								foreach (var item in installedGames)
 								{
 									list.Add(item);
 								}
-								withInstalled_2.Clear();
-								foreach (var item in withInstalled_3)
+								installedGames.Clear();
+								foreach (var item in notInstalledGames)
 								{
 									list.Add(item);
 								}
-								withInstalled_3.Clear();
+								notInstalledGames.Clear();
 								Main.installedSteamApps = list;
 							}
 							// The panel is created once and recorded in Main.p, so

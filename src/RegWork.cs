@@ -41,7 +41,7 @@ namespace AppManager
                                 // SetValue infers the registry kind from the runtime type of
                                 // value, so the same call can store a string, an int or a string
                                 // array.
-                                key.SetValue($"{name}", value);
+                                key.SetValue(name, value);
                             }
                         }
                         break;
@@ -52,7 +52,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path, true))
                             {
-                                key.SetValue($"{name}", value);
+                                key.SetValue(name, value);
                             }
                         }
                         break;
@@ -61,7 +61,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path, true))
                             {
-                                key.SetValue($"{name}", value);
+                                key.SetValue(name, value);
                             }
                         }
                         break;
@@ -70,7 +70,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.Users.CreateSubKey(path, true))
                             {
-                                key.SetValue($"{name}", value);
+                                key.SetValue(name, value);
                             }
                         }
                         break;
@@ -79,7 +79,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.CurrentConfig.CreateSubKey(path, true))
                             {
-                                key.SetValue($"{name}", value);
+                                key.SetValue(name, value);
                             }
                         }
                         break;
@@ -212,7 +212,7 @@ namespace AppManager
                             // read-only and already disposed.
                             using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(path, true))
                             {
-                                key.DeleteValue($"{name}");
+                                key.DeleteValue(name);
                             }
                         }
                         break;
@@ -221,7 +221,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
                             {
-                                key.DeleteValue($"{name}");
+                                key.DeleteValue(name);
                             }
                         }
                         break;
@@ -230,7 +230,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(path, true))
                             {
-                                key.DeleteValue($"{name}");
+                                key.DeleteValue(name);
                             }
                         }
                         break;
@@ -239,7 +239,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.Users.OpenSubKey(path, true))
                             {
-                                key.DeleteValue($"{name}");
+                                key.DeleteValue(name);
                             }
                         }
                         break;
@@ -248,7 +248,7 @@ namespace AppManager
                         {
                             using (RegistryKey key = Registry.CurrentConfig.OpenSubKey(path, true))
                             {
-                                key.DeleteValue($"{name}");
+                                key.DeleteValue(name);
                             }
                         }
                         break;
@@ -334,31 +334,31 @@ namespace AppManager
                         // first run, or a key that its program has not written yet).
                         using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(path, true))
                         {
-                            key.SetValue($"{name}", value);
+                            key.SetValue(name, value);
                         }
                         break;
                     case RegistryMode.CurrentUser:
                         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path, true))
                         {
-                            key.SetValue($"{name}", value);
+                            key.SetValue(name, value);
                         }
                         break;
                     case RegistryMode.LocalMachine:
                         using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path, true))
                         {
-                            key.SetValue($"{name}", value);
+                            key.SetValue(name, value);
                         }
                         break;
                     case RegistryMode.Users:
                         using (RegistryKey key = Registry.Users.CreateSubKey(path, true))
                         {
-                            key.SetValue($"{name}", value);
+                            key.SetValue(name, value);
                         }
                         break;
                     case RegistryMode.CurrentConfig:
                         using (RegistryKey key = Registry.CurrentConfig.CreateSubKey(path, true))
                         {
-                            key.SetValue($"{name}", value);
+                            key.SetValue(name, value);
                         }
                         break;
                 }

@@ -37,8 +37,7 @@ namespace AppManager.Helpers
             }
             catch (Exception)
             {
-                Notyfication notyfication = new Notyfication();
-                notyfication.Loading("Не удалось подключиться к серверу обновлений", true, 3500);
+                new Notyfication().Loading("Не удалось подключиться к серверу обновлений", true, 3500);
                 return "";
             }
         }
@@ -80,8 +79,8 @@ namespace AppManager.Helpers
 
         public static bool IsAvaiableUpdate()
         {
-            string regatRead = "";
-            string regatCur = "";
+            string readVersionDigits = "";
+            string curVersionDigits = "";
             int newVersionInt = 0;
             int curVersionInt = 0;
 
@@ -89,17 +88,17 @@ namespace AppManager.Helpers
             {
                 if (readVersion != null)
                 {
-                    foreach (char a in readVersion)
+                    foreach (char ch in readVersion)
                     {
-                        if (a != Convert.ToChar("."))
+                        if (ch != '.')
                         {
-                            regatRead += a.ToString();
+                            readVersionDigits += ch;
                         }
                     }
 
-                    if (regatRead != "")
+                    if (readVersionDigits != "")
                     {
-                        newVersionInt = Convert.ToInt32(regatRead);
+                        newVersionInt = Convert.ToInt32(readVersionDigits);
                     }
                 }
             }
@@ -111,17 +110,17 @@ namespace AppManager.Helpers
             {
                 if (curVersion != "" || curVersion != null)
                 {
-                    foreach (char a in curVersion)
+                    foreach (char ch in curVersion)
                     {
-                        if (a != Convert.ToChar("."))
+                        if (ch != '.')
                         {
-                            regatCur += a.ToString();
+                            curVersionDigits += ch;
                         }
                     }
 
-                    if (regatCur != "")
+                    if (curVersionDigits != "")
                     {
-                        curVersionInt = Convert.ToInt32(regatCur);
+                        curVersionInt = Convert.ToInt32(curVersionDigits);
                     }
                 }
             }
@@ -164,8 +163,7 @@ namespace AppManager.Helpers
                     }
                     catch (Exception ex)
                     {
-                        Notyfication notyfication = new Notyfication();
-                        notyfication.Loading(ex.Message, false, 3500);
+                        new Notyfication().Loading(ex.Message, false, 3500);
                     }
                 }
             }

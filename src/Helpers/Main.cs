@@ -206,9 +206,7 @@ namespace AppManager.Helpers
                     byte[] fileData = md5.ComputeHash(fs);
                     // BitConverter gives "AB-CD-..."; removing the dashes leaves 32 uppercase hex
                     // characters.
-                    string checkSum = BitConverter.ToString(fileData).Replace("-", String.Empty);
-
-                    return checkSum;
+                    return BitConverter.ToString(fileData).Replace("-", String.Empty);
                 }
             }
         }
@@ -577,10 +575,10 @@ namespace AppManager.Helpers
                     
                     #pragma warning disable 8604
 
-                    int tl = list[buttons.IndexOf(button)].Item4;
+                    int playtime = list[buttons.IndexOf(button)].Item4;
 
                     // Item4 is in minutes. For example, 150 minutes shows as 2.5 h.
-                    tt.SetToolTip(button, $"Вы играли {Math.Round(TimeSpan.FromMinutes(tl).TotalHours, 2)} ч");
+                    tt.SetToolTip(button, $"Вы играли {Math.Round(TimeSpan.FromMinutes(playtime).TotalHours, 2)} ч");
                 };
             }
 
@@ -623,7 +621,7 @@ namespace AppManager.Helpers
         public static bool ExistApps(string path)
         {
             // Returns false for a null or empty path, as File.Exists does, with no exception.
-            return File.Exists(path) ? true : false;
+            return File.Exists(path);
         }
 
         /// <summary>Вызывает деинстаялцию программ</summary>
@@ -633,7 +631,7 @@ namespace AppManager.Helpers
             // Each launcher case strips a fixed number of trailing characters (the executable
             // name) from the stored path to get its folder, then runs the first uninstaller found
             // there. Each case expects at least one match.
-            string c = "";
+            string folder = "";
             string[] paths;
 
             switch (who)
@@ -641,9 +639,9 @@ namespace AppManager.Helpers
                 case "Steam":
                     if (pSteam != "" && pSteam != null && ExistApps(pSteam))
                     {
-                        c = pSteam.Remove(pSteam.Length - 10);
+                        folder = pSteam.Remove(pSteam.Length - 10);
 
-                        paths = Directory.GetFiles(c, "uninstall.exe", SearchOption.TopDirectoryOnly);
+                        paths = Directory.GetFiles(folder, "uninstall.exe", SearchOption.TopDirectoryOnly);
 
                         Process.Start(paths[0]);
                     }
@@ -652,9 +650,9 @@ namespace AppManager.Helpers
                 case "R*":
                     if ((pRockstar != "" && pRockstar != null) && ExistApps(pRockstar))
                     {
-                        c = pRockstar.Remove(pRockstar.Length - 20);
+                        folder = pRockstar.Remove(pRockstar.Length - 20);
 
-                        paths = Directory.GetFiles(c, "uninstall.exe", SearchOption.TopDirectoryOnly);
+                        paths = Directory.GetFiles(folder, "uninstall.exe", SearchOption.TopDirectoryOnly);
 
                         Process.Start(paths[0]);
                     }
@@ -685,9 +683,9 @@ namespace AppManager.Helpers
                 case "Uplay":
                     if ((pUplay != "" && pUplay != null) && ExistApps(pUplay))
                     {
-                        c = pUplay.Remove(pUplay.Length - 24);
+                        folder = pUplay.Remove(pUplay.Length - 24);
 
-                        paths = Directory.GetFiles(c, "Uninstall.exe", SearchOption.TopDirectoryOnly);
+                        paths = Directory.GetFiles(folder, "Uninstall.exe", SearchOption.TopDirectoryOnly);
 
                         Process.Start(paths[0]);
                     }
@@ -700,7 +698,7 @@ namespace AppManager.Helpers
                     break;
             }
 
-            c = "";
+            folder = "";
             paths = Array.Empty<string>();
         }
 
@@ -765,47 +763,47 @@ namespace AppManager.Helpers
             // Returns the needed items to show. An item already in allItems is added only if its
             // Item4 is 0. In that case its Item4 and Item5 are first replaced in allItems itself,
             // so the caller's list changes. A matched item with a non-zero Item4 is left out of
-            // the result. An unmatched item is kept only if its name, path and icon code are all
+            // the result. An unmatched item is kept only if its id, name and icon hash are all
             // non-empty.
             List<(string, string, int, int, string)> result = new ();
 
+            List<string> ids = new ();
             List<string> names = new ();
-            List<string> path = new ();
-            List<int> type = new ();
-            List<int> launch = new ();
-            List<string> icoCode = new ();
+            List<int> installed = new ();
+            List<int> playtimes = new ();
+            List<string> icons = new ();
 
-            foreach ((string s, string s1, int i, int launchh, string icoCode1) in needItems)
+            foreach ((string id, string name, int isInstalled, int playtime, string icon) in needItems)
             {
-                names.Add(s);
-                path.Add(s1);
-                type.Add(i);
-                launch.Add(launchh);
-                icoCode.Add(icoCode1);
+                ids.Add(id);
+                names.Add(name);
+                installed.Add(isInstalled);
+                playtimes.Add(playtime);
+                icons.Add(icon);
             }
 
             for (int j = 0; j < needItems.Count; j++)
             {
-                bool not = false;
+                bool found = false;
 
                 // Matching is by Item1 only, and only the first match counts.
                 for (int i = 0; i < allItems.Count; i++)
                 {
-                    if (allItems[i].Item1 == names[j])
+                    if (allItems[i].Item1 == ids[j])
                     {
                         if (allItems[i].Item4 == 0)
                         {
-                            allItems[i] = (allItems[i].Item1, allItems[i].Item2, allItems[i].Item3, launch[j], icoCode[j]);
+                            allItems[i] = (allItems[i].Item1, allItems[i].Item2, allItems[i].Item3, playtimes[j], icons[j]);
                             result.Add(allItems[i]);
                         }
 
-                        not = true;
+                        found = true;
                         break;
                     }
                 }
 
-                if (!not && names[j] != "" && path[j] != "" && icoCode[j] != "")
-                    result.Add((names[j], path[j], type[j], launch[j], icoCode[j]));
+                if (!found && ids[j] != "" && names[j] != "" && icons[j] != "")
+                    result.Add((ids[j], names[j], installed[j], playtimes[j], icons[j]));
             }
 
             return result;
@@ -827,9 +825,7 @@ namespace AppManager.Helpers
 
                     if (response.IsSuccessStatusCode)
                     {
-                        var responseContent = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-
-                        return responseContent;
+                        return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     }
                     else
                         return null;
@@ -866,7 +862,7 @@ namespace AppManager.Helpers
                     }
                 }
 
-                return response ?? null;
+                return response;
             }
         }
         
@@ -884,20 +880,20 @@ namespace AppManager.Helpers
                 if (RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true) == null)
                 {
                     RegWork.Create(RegWork.RegistryMode.CurrentUser, "Autorun", "true", true);
-                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath.ToString(), false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath, false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
                     new Notyfication().Loading("AppManager был добавлен в автозапуск", false);
                 }
                 else if (RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true) == "false")
                 {
                     RegWork.SetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", "true", true);
-                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath.ToString(), false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath, false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
                     new Notyfication().Loading("AppManager был добавлен в автозапуск", false);
                 }
                 else if (RegWork.GetOpen(RegWork.RegistryMode.CurrentUser, "Autorun", true) == "true")
                 {
-                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath.ToString(), false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                    RegWork.Create(RegWork.RegistryMode.CurrentUser, "AppManager", Application.ExecutablePath, false, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
                     new Notyfication().Loading("AppManager был добавлен в автозапуск", false);
                 }
