@@ -11,8 +11,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 2-10 and 26: the Apps panel</summary>
-    public class AppsTests : Job
+    /// <summary>The Apps panel</summary>
+    public class AppsTests : WindowTest
     {
         private static readonly int White = Color.White.ToArgb();
         private static readonly int Grey = Color.FromArgb(128, 128, 128).ToArgb();

@@ -81,11 +81,11 @@ namespace AppManager.Tests
     }
 
     /// <summary>
-    /// A test of one job: the main window opened as the program opens it, on the stand-ins that the
+    /// A test on the main window, opened as the program opens it, on the stand-ins that the
     /// test command set up (stubs/env.sh). The stand-ins' files are put back afterwards.
     /// </summary>
     [Collection("UI")]
-    public abstract class Job : IDisposable
+    public abstract class WindowTest : IDisposable
     {
         protected static readonly string LogPath = Environment.GetEnvironmentVariable("STUB_LOG");
         protected static readonly string WebDataPath = Environment.GetEnvironmentVariable("WEBSTUB_DATA");

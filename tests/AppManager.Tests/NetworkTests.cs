@@ -7,8 +7,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 13-16: the Network panel</summary>
-    public class NetworkTests : Job
+    /// <summary>The Network panel</summary>
+    public class NetworkTests : WindowTest
     {
         private void ShowNetwork()
         {

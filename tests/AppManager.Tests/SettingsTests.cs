@@ -9,8 +9,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 17-20: the Settings panel</summary>
-    public class SettingsTests : Job
+    /// <summary>The Settings panel</summary>
+    public class SettingsTests : WindowTest
     {
         private void ShowSettings()
         {

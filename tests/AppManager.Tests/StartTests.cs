@@ -12,8 +12,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 1 and 25: the start, the window's chrome and the notices</summary>
-    public class StartTests : Job
+    /// <summary>The start, the window's chrome and the notices</summary>
+    public class StartTests : WindowTest
     {
         [Fact]
         public void FirstStart_ShowsTheWindowAndOpensOptionsOnce()

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 11 and 12: Steam profiles and library</summary>
-    public class SteamTests : Job
+    /// <summary>Steam profiles and library</summary>
+    public class SteamTests : WindowTest
     {
         public SteamTests()
         {

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Jobs 21 and 22: About system and the Sensors window, on the WMI stand-in</summary>
-    public class SystemTests : Job
+    /// <summary>About system and the Sensors window, on the WMI stand-in</summary>
+    public class SystemTests : WindowTest
     {
         private void ShowAboutSystem()
         {

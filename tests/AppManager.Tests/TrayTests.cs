@@ -7,8 +7,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Job 23: the tray RAM monitor and cleaner</summary>
-    public class TrayTests : Job
+    /// <summary>The tray RAM monitor and cleaner</summary>
+    public class TrayTests : WindowTest
     {
         [Fact]
         public void TrayLoop_FollowsTheUsedMemory()

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Job 24: updates and About</summary>
-    public class UpdateTests : Job
+    /// <summary>Updates and About</summary>
+    public class UpdateTests : WindowTest
     {
         private const string Offer = "Доступна новая версия программы: 1.0.1\nНажмите сюда, чтобы обновить";
         private const string NoServer = "Не удалось подключиться к серверу обновлений. Вероятно, проблема на стороне сервера. Пожалуйста, повторите попытку позже";
