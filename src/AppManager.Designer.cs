@@ -56,12 +56,12 @@ namespace AppManager
             percent90 = new ToolStripMenuItem();
             percent100 = new ToolStripMenuItem();
             openFileDialog1 = new OpenFileDialog();
-            TaskManager = new Button();
+            shutdownPC = new Button();
             timer2 = new System.Windows.Forms.Timer(components);
             panel1 = new Panel();
             panel2 = new Panel();
             label1 = new Label();
-            button1 = new Button();
+            restartPC = new Button();
             toolTip1 = new ToolTip(components);
             ds4windows = new PictureBox();
             OriginS = new PictureBox();
@@ -582,19 +582,19 @@ namespace AppManager
             openFileDialog1.FileName = "openFileDialog1";
             openFileDialog1.Title = "Choose file";
             // 
-            // TaskManager
+            // shutdownPC
             // 
-            TaskManager.FlatStyle = FlatStyle.Popup;
-            TaskManager.Font = new Font("MV Boli", 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            TaskManager.ForeColor = Color.Red;
-            TaskManager.Location = new Point(309, 143);
-            TaskManager.Margin = new Padding(3, 2, 3, 2);
-            TaskManager.Name = "TaskManager";
-            TaskManager.Size = new Size(139, 34);
-            TaskManager.TabIndex = 68;
-            TaskManager.Text = "Выключить ПК";
-            TaskManager.UseVisualStyleBackColor = true;
-            TaskManager.Click += TaskManager_Click;
+            shutdownPC.FlatStyle = FlatStyle.Popup;
+            shutdownPC.Font = new Font("MV Boli", 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            shutdownPC.ForeColor = Color.Red;
+            shutdownPC.Location = new Point(309, 143);
+            shutdownPC.Margin = new Padding(3, 2, 3, 2);
+            shutdownPC.Name = "shutdownPC";
+            shutdownPC.Size = new Size(139, 34);
+            shutdownPC.TabIndex = 68;
+            shutdownPC.Text = "Выключить ПК";
+            shutdownPC.UseVisualStyleBackColor = true;
+            shutdownPC.Click += shutdownPC_Click;
             // 
             // timer2
             // 
@@ -640,19 +640,19 @@ namespace AppManager
             label1.TabIndex = 0;
             label1.Text = "Перетащите файлы";
             // 
-            // button1
+            // restartPC
             // 
-            button1.FlatStyle = FlatStyle.Popup;
-            button1.Font = new Font("MV Boli", 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            button1.ForeColor = Color.FromArgb(0, 192, 0);
-            button1.Location = new Point(309, 196);
-            button1.Margin = new Padding(3, 2, 3, 2);
-            button1.Name = "button1";
-            button1.Size = new Size(139, 34);
-            button1.TabIndex = 70;
-            button1.Text = "Перезагрузить ПК";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += button1_Click_1;
+            restartPC.FlatStyle = FlatStyle.Popup;
+            restartPC.Font = new Font("MV Boli", 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            restartPC.ForeColor = Color.FromArgb(0, 192, 0);
+            restartPC.Location = new Point(309, 196);
+            restartPC.Margin = new Padding(3, 2, 3, 2);
+            restartPC.Name = "restartPC";
+            restartPC.Size = new Size(139, 34);
+            restartPC.TabIndex = 70;
+            restartPC.Text = "Перезагрузить ПК";
+            restartPC.UseVisualStyleBackColor = true;
+            restartPC.Click += restartPC_Click;
             // 
             // ds4windows
             // 
@@ -881,10 +881,10 @@ namespace AppManager
             panelApps.Controls.Add(dSteam);
             panelApps.Controls.Add(pictureBox1);
             panelApps.Controls.Add(pictureBox8);
-            panelApps.Controls.Add(button1);
+            panelApps.Controls.Add(restartPC);
             panelApps.Controls.Add(DiscordS);
             panelApps.Controls.Add(OriginS);
-            panelApps.Controls.Add(TaskManager);
+            panelApps.Controls.Add(shutdownPC);
             panelApps.Controls.Add(pictureBox7);
             panelApps.Controls.Add(cDiscord);
             panelApps.Controls.Add(EpicS);
@@ -1761,12 +1761,12 @@ namespace AppManager
         private ToolStripMenuItem percent90;
         private ToolStripMenuItem percent100;
         private OpenFileDialog openFileDialog1;
-        private Button TaskManager;
+        private Button shutdownPC;
         private System.Windows.Forms.Timer timer2;
         private Panel panel1;
         private Panel panel2;
         private Label label1;
-        private Button button1;
+        private Button restartPC;
         private ToolTip toolTip1;
         private PictureBox ds4windows;
         private PictureBox OriginS;

@@ -717,8 +717,8 @@ namespace AppManager
 				toolTip1.SetToolTip(roundedButton1, "Запуск, закрытие, скачивание и удаление приложений");
 				toolTip1.SetToolTip(roundedButton2, "Проверка IP адреса, браузерная строка");
 				toolTip1.SetToolTip(roundedButton3, "Настройки");
-				toolTip1.SetToolTip(TaskManager, "Выключение ПК через 3 секунды после нажатия");
-				toolTip1.SetToolTip(button1, "Перезагрузка ПК через 3 секунды после нажатия");
+				toolTip1.SetToolTip(shutdownPC, "Выключение ПК через 3 секунды после нажатия");
+				toolTip1.SetToolTip(restartPC, "Перезагрузка ПК через 3 секунды после нажатия");
 				toolTip1.SetToolTip(RDR2Crash, "Закрыть RDR 2");
 				toolTip1.SetToolTip(moreRDR, "Открытие расширенных опций для RDR 2");
 				toolTip1.SetToolTip(GTAVcrash, "Закрыть GTA 5");

@@ -183,8 +183,8 @@ namespace AppManager.Tests
         {
             Open();
 
-            Ui.Run(() => Get<Button>("TaskManager").PerformClick());
-            Ui.Run(() => Get<Button>("button1").PerformClick());
+            Ui.Run(() => Get<Button>("shutdownPC").PerformClick());
+            Ui.Run(() => Get<Button>("restartPC").PerformClick());
             Ui.WaitFor(() => StubLog().Contains("cmd /c shutdown /s /t 3") && StubLog().Contains("cmd /c shutdown /r /t 3"));
         }
 
