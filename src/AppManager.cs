@@ -269,10 +269,10 @@ namespace AppManager
 				}
 				else
 				{
-					// The panel is removed both from the form and from Main.p, so
+					// The panel is removed both from the form and from Main.dynamicPanels, so
 					// ClearDynamicPanels does not try to handle it again.
-					Controls.Remove(Main.p.Where(x => x.Name == "panelTextColor").First());
-					Main.p.Remove(Main.p.Find(x => x.Name == "panelTextColor"));
+					Controls.Remove(Main.dynamicPanels.Where(x => x.Name == "panelTextColor").First());
+					Main.dynamicPanels.Remove(Main.dynamicPanels.Find(x => x.Name == "panelTextColor"));
 					if (Application.OpenForms["Sensors"] != null)
 					{
 						foreach (Label item in Application.OpenForms["Sensors"].Controls.OfType<Label>())
@@ -299,8 +299,8 @@ namespace AppManager
 				}
 				else
 				{
-					Controls.Remove(Main.p.Where(x => x.Name == "panelBackColor").First());
-					Main.p.Remove(Main.p.Find(x => x.Name == "panelBackColor"));
+					Controls.Remove(Main.dynamicPanels.Where(x => x.Name == "panelBackColor").First());
+					Main.dynamicPanels.Remove(Main.dynamicPanels.Find(x => x.Name == "panelBackColor"));
 					if (Application.OpenForms["Sensors"] != null)
 					{
 						Application.OpenForms["Sensors"].BackColor = Color.FromArgb(Main.REDtemperatureBack, Main.GREENtemperatureBack, Main.BLUEtemperatureBack);
@@ -1174,12 +1174,12 @@ namespace AppManager
 								notInstalledGames.Clear();
 								Main.installedSteamApps = list;
 							}
-							// The panel is created once and recorded in Main.p, so
+							// The panel is created once and recorded in Main.dynamicPanels, so
 							// ClearDynamicPanels can remove it later.
 							if (Controls.OfType<Panel>().Where(x => x.Name == "panelSteamGames").Count() == 0)
 							{
 								Controls.Add(Main.CreateSteamAppsPanel(150, 30, 360, Height - 25, Main.installedSteamApps));
-								Main.p.Add(Controls.OfType<Panel>().Where(x => x.Name == "panelSteamGames").First());
+								Main.dynamicPanels.Add(Controls.OfType<Panel>().Where(x => x.Name == "panelSteamGames").First());
 								// DoubleBuffered is protected on Panel, so it is set through
 								// reflection to reduce flicker while the game list scrolls.
 								typeof(Panel).InvokeMember("DoubleBuffered",

@@ -66,7 +66,7 @@ namespace AppManager.Helpers
         public static string STRING_PATH_UBISOFT = "Путь к исполняемому файлу Ubisoft Connect (Uplay)";
         public static string STRING_PATH_EPIC = "Путь к исполняемому файлу Epic Games Launcher";
         public static string STRING_PATH_DS4WINDOWS = "Путь к исполняемому файлу DS4Windows";
-        public static List<Panel> p = new List<Panel>();
+        public static List<Panel> dynamicPanels = new List<Panel>();
         /// <summary>
         /// Tuple fields as read in this file: Item1 is the app id, used in the Steam URL and when
         /// matching; Item2 is the display name; Item3 selects the "Установить" or "Запустить"
@@ -470,8 +470,9 @@ namespace AppManager.Helpers
             };
             #pragma warning restore IDE0060
 
-            // Registering the panel in p lets ClearDynamicPanels find it by name and remove it.
-            p.Add(panel);
+            // Registering the panel in dynamicPanels lets ClearDynamicPanels find it by name and
+            // remove it.
+            dynamicPanels.Add(panel);
             panel.BringToFront();
 
             return panel;
@@ -599,7 +600,7 @@ namespace AppManager.Helpers
 
             panel.Controls.Add(lb);
             panel.Show();
-            p.Add(panel);
+            dynamicPanels.Add(panel);
 
             return panel;
         } 
@@ -711,8 +712,8 @@ namespace AppManager.Helpers
             // one set in CreateColorPanel.
             if (form.Controls.OfType<Panel>().Where(x => x.Name == "panelTextColor").Count() > 0)
             {
-                form.Controls.Remove(p.Where(x => x.Name == "panelTextColor").First());
-                p.Remove(p.Find(x => x.Name == "panelTextColor"));
+                form.Controls.Remove(dynamicPanels.Where(x => x.Name == "panelTextColor").First());
+                dynamicPanels.Remove(dynamicPanels.Find(x => x.Name == "panelTextColor"));
 
                 if (Application.OpenForms["Sensors"] != null)
                 {
@@ -727,8 +728,8 @@ namespace AppManager.Helpers
             }
             if (form.Controls.OfType<Panel>().Where(x => x.Name == "panelBackColor").Count() > 0)
             {
-                form.Controls.Remove(p.Where(x => x.Name == "panelBackColor").First());
-                p.Remove(p.Find(x => x.Name == "panelBackColor"));
+                form.Controls.Remove(dynamicPanels.Where(x => x.Name == "panelBackColor").First());
+                dynamicPanels.Remove(dynamicPanels.Find(x => x.Name == "panelBackColor"));
 
                 if (Application.OpenForms["Sensors"] != null)
                     Application.OpenForms["Sensors"].BackColor = Color.FromArgb(REDtemperatureBack, GREENtemperatureBack, BLUEtemperatureBack);
@@ -744,8 +745,8 @@ namespace AppManager.Helpers
                 {
                     try
                     {
-                        form.Controls.Remove(p.Where(x => x.Name == "panelSteamGames").First());
-                        p.Remove(p.Find(x => x.Name == "panelSteamGames"));
+                        form.Controls.Remove(dynamicPanels.Where(x => x.Name == "panelSteamGames").First());
+                        dynamicPanels.Remove(dynamicPanels.Find(x => x.Name == "panelSteamGames"));
                     }
                     catch (Exception)
                     {
